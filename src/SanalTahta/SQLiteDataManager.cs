@@ -1,0 +1,14 @@
+namespace SanalTahta
+{
+    class SQLiteDataManager
+    {
+
+        public SQLiteDataManager()
+        {
+
+
+
+        }
+                                    
+    }
+}
