@@ -33,34 +33,34 @@ namespace SanalTahta
         /// </summary>
         internal static string GetDatabase()
         {
-            return "Data Source =" + Application.StartupPath + @"\" + dbName;
+            return "Data Source =" + Path.Combine(Application.StartupPath, dbName);
         }
 
         internal static string GetSoruPath()
         {
-            return Application.StartupPath + @"\Sorular\";
+            return Path.Combine(Application.StartupPath, "Sorular") + Path.DirectorySeparatorChar;
         }
         internal static string GetKonuPath()
         {
-            return Application.StartupPath + @"\Konular\";
+            return Path.Combine(Application.StartupPath, "Konular") + Path.DirectorySeparatorChar;
         }
 
         internal static string GetSplashLocation()
         {
-            return Application.StartupPath + @"\images\bg-splash.png";
+            return Path.Combine(Application.StartupPath, "images", "bg-splash.png");
         }
 
         internal static string GetStartImgLocation()
         {
-            return Application.StartupPath + @"\images\bg-start.jpg";
+            return Path.Combine(Application.StartupPath, "images", "bg-start.jpg");
         }
         internal static string GetSoruBgLocation()
         {
-            return Application.StartupPath + @"\images\bg-soru.jpg";
+            return Path.Combine(Application.StartupPath, "images", "bg-soru.jpg");
         }
         internal static string GetButtonBgLocation(string imageName)
         {
-            return Application.StartupPath + @"\images\"+ imageName + @".png";
+            return Path.Combine(Application.StartupPath, "images", imageName + ".png");
         }
 
         internal static string GetPassword()
@@ -174,7 +174,7 @@ namespace SanalTahta
 
         public static string GetReportPath(string reportName)
         {
-            return Application.StartupPath + @"\AllReports\" + reportName + ".repx";
+            return Path.Combine(Application.StartupPath, "AllReports", reportName + ".repx");
         }
 
         #endregion

@@ -24,7 +24,7 @@ namespace SanalTahta
   {
     private static SimpleButton sb;
     private static string filePath;
-    private static string imagePath = Application.StartupPath + "\\Images";
+    private static string imagePath = Path.Combine(Application.StartupPath, "images");
     private static Color foreColor = Color.Black;
     private static Color backColor = ColorTranslator.FromHtml("#e5f9ff");
 
@@ -59,9 +59,9 @@ namespace SanalTahta
         name = "update32.png";
       if (sb.Text == "Yenile")
         name = "update32.png";
-      // If nothing matched, name is empty, the path is the Images folder itself, and
+      // If nothing matched, name is empty, the path is the images folder itself, and
       // Image.FromFile throws.
-      filePath = imagePath + "\\" + name;
+      filePath = Path.Combine(imagePath, name);
       sb.Image = sb.Image = Image.FromFile(filePath);
       return sb;
     }
@@ -252,7 +252,7 @@ namespace SanalTahta
     {
             try
             {
-                gv.RestoreLayoutFromXml(Application.StartupPath + "\\" + gv.Name.ToString() + ".xml");
+                gv.RestoreLayoutFromXml(Path.Combine(Application.StartupPath, gv.Name.ToString() + ".xml"));
             }
             catch 
             { 
@@ -263,7 +263,7 @@ namespace SanalTahta
     {
         try
         {
-            gv.SaveLayoutToXml(Application.StartupPath + "\\" + gv.Name.ToString() + ".xml");
+            gv.SaveLayoutToXml(Path.Combine(Application.StartupPath, gv.Name.ToString() + ".xml"));
         }
         catch 
         {
@@ -382,7 +382,7 @@ namespace SanalTahta
     {
         
       // Returns null when icon.ico is not in the startup folder.
-      string locationIco = Application.StartupPath + "\\icon.ico";
+      string locationIco = Path.Combine(Application.StartupPath, "icon.ico");
       if (File.Exists(locationIco))
       {
         Icon icon = new Icon(locationIco);
@@ -427,7 +427,7 @@ namespace SanalTahta
             name = "print.png";
             sb.Location = new Point(6, 97);
           }
-          filePath = imagePath + "\\" + name;
+          filePath = Path.Combine(imagePath, name);
           if (File.Exists(filePath))
             sb.Image = Image.FromFile(filePath);
           else
@@ -435,7 +435,7 @@ namespace SanalTahta
             using (WebClient wc = new WebClient())
             {
               wc.DownloadFileCompleted += wc_DownloadFileCompleted;
-              // The file is saved into the Images folder, so later calls find it locally and skip
+              // The file is saved into the images folder, so later calls find it locally and skip
               // the download.
               wc.DownloadFileAsync(new System.Uri("http://updates.example/app/update/Images/" + name), filePath);
             }
