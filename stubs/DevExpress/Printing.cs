@@ -32,7 +32,7 @@ namespace DevExpress.XtraPrinting
 
     public class PrintDocument
     {
-        /// <summary>1 narrows the columns, where they are wider, to one page's width.</summary>
+        /// <summary>1 scales the columns to one page's width.</summary>
         public int AutoFitToPagesWidth { get; set; }
     }
 
@@ -110,7 +110,7 @@ namespace DevExpress.XtraPrinting
             DrawBand(g, PageHeaderFooter.Header, new Rectangle(area.X, area.Y, area.Width, BandHeight(PageHeaderFooter.Header)));
             int footer = BandHeight(PageHeaderFooter.Footer);
             DrawBand(g, PageHeaderFooter.Footer, new Rectangle(area.X, area.Bottom - footer, area.Width, footer));
-            float scale = 100f / 96 * (PrintingSystem.Document.AutoFitToPagesWidth == 1 ? Math.Min(1f, area.Width * 96f / 100 / Math.Max(1, widths.Sum())) : 1f);
+            float scale = PrintingSystem.Document.AutoFitToPagesWidth == 1 ? area.Width / (float)Math.Max(1, widths.Sum()) : 100f / 96;
             int y = area.Y + BandHeight(PageHeaderFooter.Header);
             var grid = (GridControl)Component;
             using (var bold = new Font(grid.Font, FontStyle.Bold))
