@@ -244,6 +244,7 @@ namespace DevExpress.XtraEditors
                 foreach (DataRowView row in table.DefaultView) Combo.Items.Add(row);
             Combo.EndUpdate();
             EditValue = value;
+            if (value != null && EditValue == null) EditValueChanged?.Invoke(this, EventArgs.Empty);
             Combo.Invalidate();
         }
 
