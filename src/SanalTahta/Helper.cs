@@ -86,16 +86,13 @@ namespace SanalTahta
             // Left, right, top and bottom, in hundredths of an inch.
             link.Margins= new Margins(20, 20, 40, 50);           
 
-            // This first build is needed so system.Pages.Count holds the page total used in the
-            // footer.
             link.CreateDocument();
             DevExpress.XtraPrinting.PageHeaderFooter phf = link.PageHeaderFooter as DevExpress.XtraPrinting.PageHeaderFooter;
             phf.Header.Font = new Font("Arial", 14, FontStyle.Bold);   
             phf.Header.Content.AddRange(new string[] { "", title + " ", "" });
             string dt = DateTime.Now.ToString();
-            // The page total comes from the first build, made before the header and footer
-            // existed.
-            phf.Footer.Content.AddRange(new string[] {dt, " | www.board-vendor.example", "Page 1 of " + system.Pages.Count.ToString() });
+            // The placeholder is filled on each page with its own number and the final page total.
+            phf.Footer.Content.AddRange(new string[] {dt, " | www.board-vendor.example", "[Page # of Pages #]" });
            
             // Rebuilt so the header and footer just added appear in the preview.
             link.CreateDocument();
@@ -118,9 +115,10 @@ namespace SanalTahta
 
                 string path = ofd.FileName;
                 FileInfo fileInfo = new FileInfo(path);
-                // The extension match is exact and case-sensitive. An extension that matches no
-                // case writes nothing and falls through to the existence check.
-                switch (fileInfo.Extension)
+                bool exported = true;
+                // The extension match ignores case. An extension that matches no case writes
+                // nothing and is reported as not saved.
+                switch (fileInfo.Extension.ToLowerInvariant())
                 {
                     case ".xls":
                         {
@@ -152,9 +150,13 @@ namespace SanalTahta
                             gridControl.ExportToMht(path);
                             break;
                         }
+                    default:
+                        {
+                            exported = false;
+                            break;
+                        }
                 }
-                // Success is judged only by a file being present at the path after the export.
-                if (File.Exists(path))
+                if (exported && File.Exists(path))
                     try
                     {
                         Process.Start(path);

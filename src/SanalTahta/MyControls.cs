@@ -59,10 +59,10 @@ namespace SanalTahta
         name = "update32.png";
       if (sb.Text == "Yenile")
         name = "update32.png";
-      // If nothing matched, name is empty, the path is the images folder itself, and
-      // Image.FromFile throws.
+      // If nothing matched, name is empty and the button keeps no picture.
       filePath = Path.Combine(imagePath, name);
-      sb.Image = sb.Image = Image.FromFile(filePath);
+      if (name != "")
+        sb.Image = sb.Image = Image.FromFile(filePath);
       return sb;
     }
       public static SimpleButton SetDynamicSimpleButton(SimpleButton sb)
@@ -138,7 +138,7 @@ namespace SanalTahta
     }
     public static TextEdit SetTextEdit(TextEdit txt,MaskType maskType, string editMask, string displayFormat)
     {
-        return SetTextEdit(txt, maskType, editMask, displayFormat, DevExpress.Utils.FormatType.None);
+        return SetTextEdit(txt, maskType, editMask, displayFormat, DevExpress.Utils.FormatType.Custom);
     }
 
       public static TextEdit SetTextEdit(TextEdit txt, MaskType maskType, string editMask,string displayFormat,DevExpress.Utils.FormatType displayFormatType)
@@ -153,7 +153,7 @@ namespace SanalTahta
       }
     public static TextEdit SetTextEdit(TextEdit txt, MaskType maskType, string editMask, string displayFormat, DevExpress.Utils.FormatType displayFormatType,string editFormat)
     {
-        return SetTextEdit(txt, maskType, editMask, displayFormat, displayFormatType, editFormat, DevExpress.Utils.FormatType.None);
+        return SetTextEdit(txt, maskType, editMask, displayFormat, displayFormatType, editFormat, DevExpress.Utils.FormatType.Custom);
         
     }
 
@@ -240,8 +240,8 @@ namespace SanalTahta
       gridControl.LookAndFeel.UseDefaultLookAndFeel = false;
       gridControl.LookAndFeel.SkinName = "Office 2010 Silver";      
       gridControl.UseEmbeddedNavigator = false;
-      // Each view is cast to GridView; a view of another type throws InvalidCastException.
-      foreach (GridView view in gridControl.Views)
+      // Only grid views are styled here; a view of another type, such as a card view, is skipped.
+      foreach (GridView view in gridControl.Views.OfType<GridView>())
         SetGridView(view);
     }
     /// <summary>
@@ -437,7 +437,7 @@ namespace SanalTahta
               wc.DownloadFileCompleted += wc_DownloadFileCompleted;
               // The file is saved into the images folder, so later calls find it locally and skip
               // the download.
-              wc.DownloadFileAsync(new System.Uri("http://updates.example/app/update/Images/" + name), filePath);
+              wc.DownloadFileAsync(new System.Uri("http://updates.example/app/update/Images/" + name), filePath, Tuple.Create(sb, filePath));
             }
           }
         }
@@ -445,15 +445,15 @@ namespace SanalTahta
     }
 
     /// <summary>
-    /// Runs when an async download finishes. It reads the static sb and filePath as they stand at
-    /// that moment, which is not necessarily the button that started the download. Any failure to
-    /// load the file is swallowed.
+    /// Runs when an async download finishes. It loads the file into the button that started the
+    /// download, both handed on as the download's user state. Any failure to load the file is swallowed.
     /// </summary>
     static void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
       try
       {
-          sb.Image = Image.FromFile(filePath);
+          var target = (Tuple<SimpleButton, string>)e.UserState;
+          target.Item1.Image = Image.FromFile(target.Item2);
       }
       catch (Exception)
       {

@@ -107,9 +107,10 @@ namespace DevExpress.XtraPrinting
             Size size = PageSize;
             var area = new Rectangle(Margins.Left, Margins.Top, size.Width - Margins.Left - Margins.Right, size.Height - Margins.Top - Margins.Bottom);
             g.Clear(Color.White);
-            DrawBand(g, PageHeaderFooter.Header, new Rectangle(area.X, area.Y, area.Width, BandHeight(PageHeaderFooter.Header)));
+            string number = "Page " + (PrintingSystem.Pages.IndexOf(page) + 1) + " of " + PrintingSystem.Pages.Count;
+            DrawBand(g, PageHeaderFooter.Header, new Rectangle(area.X, area.Y, area.Width, BandHeight(PageHeaderFooter.Header)), number);
             int footer = BandHeight(PageHeaderFooter.Footer);
-            DrawBand(g, PageHeaderFooter.Footer, new Rectangle(area.X, area.Bottom - footer, area.Width, footer));
+            DrawBand(g, PageHeaderFooter.Footer, new Rectangle(area.X, area.Bottom - footer, area.Width, footer), number);
             float scale = PrintingSystem.Document.AutoFitToPagesWidth == 1 ? area.Width / (float)Math.Max(1, widths.Sum()) : 100f / 96;
             int y = area.Y + BandHeight(PageHeaderFooter.Header);
             var grid = (GridControl)Component;
@@ -132,12 +133,12 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        private static void DrawBand(Graphics g, PageArea area, Rectangle bounds)
+        private static void DrawBand(Graphics g, PageArea area, Rectangle bounds, string number)
         {
             var alignments = new[] { StringAlignment.Near, StringAlignment.Center, StringAlignment.Far };
             for (int i = 0; i < Math.Min(3, area.Content.Count); i++)
                 using (var format = new StringFormat { Alignment = alignments[i], LineAlignment = StringAlignment.Center })
-                    g.DrawString(area.Content[i], area.Font, Brushes.Black, bounds, format);
+                    g.DrawString(area.Content[i].Replace("[Page # of Pages #]", number), area.Font, Brushes.Black, bounds, format);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace SanalTahta.Tests
                 .SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images"));
             Assert.NotNull(MyControls.SetSimpleButton(new SimpleButton { Name = "btnSaveSinif" }).Image);
             Assert.NotNull(MyControls.SetSimpleButton(new SimpleButton { Name = "btnYenile", Text = "Yenile" }).Image);
-            Assert.ThrowsAny<Exception>(() => MyControls.SetSimpleButton(new SimpleButton { Name = "btnSil" }));
+            Assert.Null(MyControls.SetSimpleButton(new SimpleButton { Name = "btnSil" }).Image);
         }
 
         [Fact]
