@@ -86,7 +86,6 @@ namespace SanalTahta
             // Left, right, top and bottom, in hundredths of an inch.
             link.Margins= new Margins(20, 20, 40, 50);           
 
-            link.CreateDocument();
             DevExpress.XtraPrinting.PageHeaderFooter phf = link.PageHeaderFooter as DevExpress.XtraPrinting.PageHeaderFooter;
             phf.Header.Font = new Font("Arial", 14, FontStyle.Bold);   
             phf.Header.Content.AddRange(new string[] { "", title + " ", "" });
@@ -94,7 +93,7 @@ namespace SanalTahta
             // The placeholder is filled on each page with its own number and the final page total.
             phf.Footer.Content.AddRange(new string[] {dt, " | www.board-vendor.example", "[Page # of Pages #]" });
            
-            // Rebuilt so the header and footer just added appear in the preview.
+            // Built after the header and footer are added, so they appear in the preview.
             link.CreateDocument();
             // Scales the output to fit one page across.
             system.Document.AutoFitToPagesWidth = 1;
