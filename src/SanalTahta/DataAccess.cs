@@ -70,7 +70,7 @@ namespace SanalTahta
             // The results of the two cascade steps are ignored, and only the final delete decides
             // the return value.
             SinifaAitSorulariSil(sinifID);
-            SinifaAitKonulari(sinifID);
+            SinifaAitKonulariSil(sinifID);
 
             using (HASLibraryLite hs = new HASLibraryLite())
             {
@@ -93,7 +93,7 @@ namespace SanalTahta
                 return hs.RunCommand(query);
             }
         }
-        private static bool SinifaAitKonulari(int sinifID)
+        private static bool SinifaAitKonulariSil(int sinifID)
         {
             using (HASLibraryLite hs = new HASLibraryLite())
             {
@@ -285,17 +285,16 @@ namespace SanalTahta
         }
 
         /// <summary>
-        /// Looks a page up by topic and page number. The soruNo argument is matched against
-        /// SayfaNo.
+        /// Looks a page up by topic and page number.
         /// </summary>
-        internal static DataRow GetKonuResim(int konuID, int soruNo)
+        internal static DataRow GetKonuResim(int konuID, int sayfaNo)
         {
             try
             {
                 using (HASLibraryLite hs = new HASLibraryLite())
                 {
                     string query = "Select* from KonuResim WHERE KonuID=@KonuID AND SayfaNo=@SoruNo";
-                    SQLiteParameter[] parameters = { new SQLiteParameter("KonuID", konuID), new SQLiteParameter("SoruNo", soruNo) };
+                    SQLiteParameter[] parameters = { new SQLiteParameter("KonuID", konuID), new SQLiteParameter("SoruNo", sayfaNo) };
 
                     hs.DataCommand.Parameters.AddRange(parameters);
                     // Rows[0] throws when nothing matches. The catch turns that, and any other
