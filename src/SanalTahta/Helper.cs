@@ -75,12 +75,11 @@ namespace SanalTahta
         /// </summary>
         public static void Print(GridControl gridControl, string title, bool isLandscape)
         {
-            GridControl printablecomponent = gridControl;
             PrintableComponentLink link = new PrintableComponentLink();
             PrintingSystem system = new PrintingSystem();
             system.Links.AddRange(new object[] { link });
            
-            link.Component = printablecomponent;
+            link.Component = gridControl;
             link.Landscape = isLandscape;
             link.PaperKind = PaperKind.Legal;            
             // Left, right, top and bottom, in hundredths of an inch.
@@ -97,7 +96,7 @@ namespace SanalTahta
             link.CreateDocument();
             // Scales the output to fit one page across.
             system.Document.AutoFitToPagesWidth = 1;
-            link.ShowRibbonPreview(printablecomponent.LookAndFeel);
+            link.ShowRibbonPreview(gridControl.LookAndFeel);
         }     
       
         /// <summary>
@@ -106,13 +105,13 @@ namespace SanalTahta
         /// </summary>
         public static void ExportExcel(GridControl gridControl)
         {
-            using (SaveFileDialog ofd = new SaveFileDialog())
+            using (SaveFileDialog sfd = new SaveFileDialog())
             {
-                ofd.Filter = "Excel (2003)(.xls)|*.xls|Excel (2010) (.xlsx)|*.xlsx |RichText File (.rtf)|*.rtf |Pdf File (.pdf)|*.pdf |Html File (.html)|*.html";
+                sfd.Filter = "Excel (2003)(.xls)|*.xls|Excel (2010) (.xlsx)|*.xlsx |RichText File (.rtf)|*.rtf |Pdf File (.pdf)|*.pdf |Html File (.html)|*.html";
 
-                if (ofd.ShowDialog() == DialogResult.Cancel) return;
+                if (sfd.ShowDialog() == DialogResult.Cancel) return;
 
-                string path = ofd.FileName;
+                string path = sfd.FileName;
                 FileInfo fileInfo = new FileInfo(path);
                 bool exported = true;
                 // The extension match ignores case. An extension that matches no case writes
