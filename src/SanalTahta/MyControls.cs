@@ -62,7 +62,7 @@ namespace SanalTahta
       // If nothing matched, name is empty and the button keeps no picture.
       filePath = Path.Combine(imagePath, name);
       if (name != "")
-        sb.Image = sb.Image = Image.FromFile(filePath);
+        sb.Image = Image.FromFile(filePath);
       return sb;
     }
       public static SimpleButton SetDynamicSimpleButton(SimpleButton sb)
@@ -252,7 +252,7 @@ namespace SanalTahta
     {
             try
             {
-                gv.RestoreLayoutFromXml(Path.Combine(Application.StartupPath, gv.Name.ToString() + ".xml"));
+                gv.RestoreLayoutFromXml(Path.Combine(Application.StartupPath, gv.Name + ".xml"));
             }
             catch 
             { 
@@ -263,7 +263,7 @@ namespace SanalTahta
     {
         try
         {
-            gv.SaveLayoutToXml(Path.Combine(Application.StartupPath, gv.Name.ToString() + ".xml"));
+            gv.SaveLayoutToXml(Path.Combine(Application.StartupPath, gv.Name + ".xml"));
         }
         catch 
         {
@@ -384,10 +384,7 @@ namespace SanalTahta
       // Returns null when icon.ico is not in the startup folder.
       string locationIco = Path.Combine(Application.StartupPath, "icon.ico");
       if (File.Exists(locationIco))
-      {
-        Icon icon = new Icon(locationIco);
-        return icon;
-      }
+        return new Icon(locationIco);
       return null;
     }
     public static void SetGroupControl(GroupControl groupControl)
