@@ -177,7 +177,7 @@ namespace SanalTahta
     /// </summary>
     public static void SetGridView(GridView view)
     {
-        GetGridColumsPath(view);
+        RestoreGridLayout(view);
       view.OptionsBehavior.Editable = false;
       view.OptionsMenu.EnableColumnMenu = true;      
       // Overridden by the assignment further down; the later value is the one in effect.
@@ -248,7 +248,7 @@ namespace SanalTahta
     /// The layout file is "&lt;view name&gt;.xml" in the startup folder. Any error, such as a
     /// missing file on first run, is ignored and the current layout is kept.
     /// </summary>
-    public static void GetGridColumsPath(GridView gv)
+    public static void RestoreGridLayout(GridView gv)
     {
             try
             {
@@ -259,7 +259,7 @@ namespace SanalTahta
             }
 
     }
-    public static void SetGridColumsPath(GridView gv)
+    public static void SaveGridLayout(GridView gv)
     {
         try
         {
@@ -280,7 +280,7 @@ namespace SanalTahta
     }
     public static void SetForm(Form form)
     {
-      form.Icon = UploadIcon();
+      form.Icon = LoadIcon();
       foreach (var item in form.Controls)
       {
         SetControls(item);
@@ -372,13 +372,13 @@ namespace SanalTahta
     /// Matches the popup width to the editor. The sender must be a LookUpEdit, or the cast gives
     /// null.
     /// </summary>
-    public static void lookUpProduct_Popup(object sender, EventArgs e)
+    public static void lookUpEdit_Popup(object sender, EventArgs e)
     {
       LookUpEdit edit = sender as LookUpEdit;
       var popup = edit.PopupWindow as PopupLookUpEditForm;
       popup.Width = edit.Width;
     }
-    private static Icon UploadIcon()
+    private static Icon LoadIcon()
     {
         
       // Returns null when icon.ico is not in the startup folder.

@@ -24,7 +24,7 @@ namespace SanalTahta
             foreach (SimpleButton sb in new[] { btnSaveSinif, btnSaveKonu, btnClear, btnQuery, btnPrint })
                 MyControls.SetSimpleButton(sb);
             foreach (LookUpEdit lookUpEdit in new[] { lkpSinif, lkpKonu, lkpKonuSinif })
-                lookUpEdit.Popup += MyControls.lookUpProduct_Popup;
+                lookUpEdit.Popup += MyControls.lookUpEdit_Popup;
             Listele();
         }
 
@@ -215,8 +215,8 @@ namespace SanalTahta
 
         private void Yonetim_FormClosing(object sender, FormClosingEventArgs e)
         {
-            MyControls.SetGridColumsPath(gridViewSayfa);
-            MyControls.SetGridColumsPath(gridViewSoru);
+            MyControls.SaveGridLayout(gridViewSayfa);
+            MyControls.SaveGridLayout(gridViewSoru);
         }
     }
 }

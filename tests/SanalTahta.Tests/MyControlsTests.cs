@@ -58,7 +58,7 @@ namespace SanalTahta.Tests
         }
 
         [Fact]
-        public void GridLayoutIsKeptAcrossSetAndGetGridColumsPath()
+        public void GridLayoutIsKeptAcrossSaveAndRestoreGridLayout()
         {
             DataTable table = new DataTable();
             table.Columns.Add("Ad");
@@ -73,7 +73,7 @@ namespace SanalTahta.Tests
                 form.Controls.Add(grid);
                 grid.DataSource = table;
                 grid.Columns["Soyad"].Width = 177;
-                MyControls.SetGridColumsPath(grid.MainView);
+                MyControls.SaveGridLayout(grid.MainView);
             }
             using (Form form = new Form())
             {
