@@ -59,11 +59,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemLookUpEdit : RepositoryItemTextEdit
     {
+        /// <summary>Told of a new list, apart from Changed, which also tells of colours and borders.</summary>
+        internal Action DataChanged = delegate { };
         private object dataSource;
         private string displayMember = "", valueMember = "";
-        public object DataSource { get { return dataSource; } set { dataSource = value; Changed(); } }
-        public string DisplayMember { get { return displayMember; } set { displayMember = value; Changed(); } }
-        public string ValueMember { get { return valueMember; } set { valueMember = value; Changed(); } }
+        public object DataSource { get { return dataSource; } set { dataSource = value; DataChanged(); } }
+        public string DisplayMember { get { return displayMember; } set { displayMember = value; DataChanged(); } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value; DataChanged(); } }
         public List<LookUpColumnInfo> Columns { get; } = new List<LookUpColumnInfo>();
         public KeyShortcut CloseUpKey { get; set; }
     }
@@ -211,6 +213,7 @@ namespace DevExpress.XtraEditors
             Combo.DropDown += (s, e) => Popup?.Invoke(this, e);
             Combo.SelectedIndexChanged += (s, e) => EditValueChanged?.Invoke(this, e);
             Combo.DrawItem += DrawItem;
+            Properties.DataChanged = Refill;
         }
 
         public event EventHandler Popup, EditValueChanged;
@@ -236,6 +239,11 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
+            Combo.Invalidate();
+        }
+
+        private void Refill()
+        {
             object value = EditValue;
             Combo.BeginUpdate();
             Combo.Items.Clear();
